@@ -120,25 +120,17 @@ public class GameTests
         Assert.Contains("velocity (-7.07, 7.07)", Host.State());
     }
 
-    [Fact]
-    public void ComputerHitsTheBallUpLeftWithSound()
+    [Theory]
+    [InlineData(0, "velocity (-7.07, 7.07)", "Topa 10 kuvvetle vuruldu!")]
+    [InlineData(1, "velocity (0.00, 0.00)", "Topa vurulmadı!")]
+    public void ComputerHitsTheBallUpLeftOrMissesWithSound(float missChance, string velocity, string log)
     {
         Play(1);
-        Find<RightPlace>("RightPlace").missChance = 0;
+        Find<RightPlace>("RightPlace").missChance = missChance;
         Host.Frame("enter RightPlace");
-        Assert.Contains("velocity (-7.07, 7.07)", Host.State());
+        Assert.Contains(velocity, Host.State());
         Assert.Contains("sound: vurus", output.ToString());
-    }
-
-    [Fact]
-    public void ComputerMissLeavesTheBallButStillSounds()
-    {
-        Play(1);
-        Find<RightPlace>("RightPlace").missChance = 1;
-        Host.Frame("enter RightPlace");
-        Assert.Contains("velocity (0.00, 0.00)", Host.State());
-        Assert.Contains("sound: vurus", output.ToString());
-        Assert.Contains("Topa vurulmadı!", output.ToString());
+        Assert.Contains(log, output.ToString());
     }
 
     [Fact]

@@ -33,16 +33,25 @@ public class LRSC : MonoBehaviour
             initialVelocity = rb.velocity;
         }
 
-        // Skor UI'sını güncelle
-        UpdateScoreUI();
+        // A new match starts from zero; ResetGame also updates the score UI.
+        ResetGame();
     }
 
     void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.CompareTag(targetTagRight))
         {
-            // Right-ground landings teleport but add no score.
             Teleport(teleportTargetTagLeft);
+
+            // Sol skor artır
+            leftScore++;
+            UpdateScoreUI();
+
+            if (leftScore >= 10)
+            {
+                Debug.Log("🎉 Sol Oyuncu Kazandı! 🎉");
+                ResetGame();
+            }
         }
 
         if (collision.CompareTag(targetTagLeft))

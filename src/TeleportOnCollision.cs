@@ -33,6 +33,9 @@ public class TeleportOnCollision : MonoBehaviour
             initialVelocity = rb.velocity;
         }
 
+        // Each new match starts from zero.
+        leftScore = 0;
+        rightScore = 0;
         UpdateScore();
     }
 
@@ -49,6 +52,14 @@ public class TeleportOnCollision : MonoBehaviour
                     // Overwritten by the next line.
                     rb.velocity = Vector2.zero;
                     rb.velocity = initialVelocity;
+                }
+
+                leftScore++; // Sol oyuncu puan aldı
+                UpdateScore();
+
+                if (leftScore >= 10)
+                {
+                    Debug.Log("Sol kazandı!");
                 }
             }
             else
@@ -73,7 +84,7 @@ public class TeleportOnCollision : MonoBehaviour
                 rightScore++; // Sağ oyuncu puan aldı
                 UpdateScore();
 
-                // Logs on every landing from 10 upward, since the score never resets.
+                // Logs on every landing from 10 upward, since the score only resets when a match starts.
                 if (rightScore >= 10)
                 {
                     Debug.Log("Sağ kazandı!");

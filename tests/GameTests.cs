@@ -17,9 +17,6 @@ public class GameTests
     public GameTests()
     {
         SceneManager.objects.Clear();
-        LRSC.leftScore = 0;
-        LRSC.rightScore = 0;
-        TeleportOnCollision.rightScore = 0;
         AudioSettings.instance = null;
         Time.timeScale = 1;
         AudioListener.volume = 1;
@@ -134,7 +131,7 @@ public class GameTests
     }
 
     [Fact]
-    public void LrscSendsTheBallToTheOtherSpawnAndCountsRightPoints()
+    public void LrscSendsTheBallToTheOtherSpawnAndCountsPointsForOneMatch()
     {
         Play(1);
         TeleportOnCollision other = Find<TeleportOnCollision>("Top");
@@ -143,24 +140,29 @@ public class GameTests
         Host.Frame("enter LeftGround");
         Assert.Contains("ball (5.00, 3.00) velocity (0.00, 0.00) | LeftScoreText Sol: 0 | RightScoreText Sağ: 1", Host.State());
         Host.Frame("enter RightGround");
-        Assert.Contains("ball (-5.00, 3.00) velocity (0.00, 0.00) | LeftScoreText Sol: 0 | RightScoreText Sağ: 1", Host.State());
+        Assert.Contains("ball (-5.00, 3.00) velocity (0.00, 0.00) | LeftScoreText Sol: 1 | RightScoreText Sağ: 1", Host.State());
+        Frames("Escape", "click GoToMenu", "click Multiplayer");
+        Assert.Contains("LeftScoreText Sol: 0 | RightScoreText Sağ: 0", Host.State());
     }
 
-    [Fact]
-    public void LrscResetsBothScoresAtTen()
+    [Theory]
+    [InlineData("LeftGround", 3, 9, "🎉 Sağ Oyuncu Kazandı! 🎉")]
+    [InlineData("RightGround", 9, 3, "🎉 Sol Oyuncu Kazandı! 🎉")]
+    public void LrscResetsBothScoresAtTen(string ground, int left, int right, string log)
     {
-        LRSC.leftScore = 3;
-        LRSC.rightScore = 9;
-        Play(1, "enter LeftGround");
+        Play(1);
+        LRSC.leftScore = left;
+        LRSC.rightScore = right;
+        Host.Frame("enter " + ground);
         Assert.Contains("LeftScoreText Sol: 0 | RightScoreText Sağ: 0", Host.State());
-        Assert.Contains("🎉 Sağ Oyuncu Kazandı! 🎉", output.ToString());
+        Assert.Contains(log, output.ToString());
     }
 
     [Fact]
     public void TeleportOnCollisionCountsOnTextMeshProLabelsWithoutReset()
     {
-        TeleportOnCollision.rightScore = 9;
         Play(1);
+        TeleportOnCollision.rightScore = 9;
         LRSC other = Find<LRSC>("Top");
         other.targetTagLeft = other.targetTagRight = "None";
         Host.Frame("enter LeftGround");
@@ -169,6 +171,9 @@ public class GameTests
         Assert.Contains("Sağ kazandı!", output.ToString());
         Host.Frame("enter RightGround");
         Assert.Contains("ball (-5.00, 3.00)", Host.State());
+        Assert.Contains("LeftScoreTMP Sol: 1 | RightScoreTMP Sağ: 10", Host.State());
+        Frames("Escape", "click GoToMenu", "click Multiplayer");
+        Assert.Contains("LeftScoreTMP Sol: 0 | RightScoreTMP Sağ: 0", Host.State());
     }
 
     [Fact]

@@ -20,7 +20,7 @@ public class ScoreManagerRight : MonoBehaviour
         if (other.CompareTag("Top")) // Eğer "Top" tagine sahip bir nesne ile çarpışırsa
         {
            score++;
-            PLaySound();
+            PlaySound();
             UpdateScoreUI();
         }
 
@@ -43,7 +43,7 @@ public class ScoreManagerRight : MonoBehaviour
             scoreText.text = score.ToString();
         }
     }
-    void PLaySound()
+    void PlaySound()
     {
         // Uses the AudioSource found in Start, not the AudioClip field.
         audioSource.Play();
